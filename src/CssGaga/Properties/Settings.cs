@@ -1,0 +1,12 @@
+namespace CssGaga.Properties {
+    
+    
+    internal sealed partial class Settings {
+        
+        /// <summary>
+        /// Shared access goes through Settings.Default, a synchronized wrapper.
+        /// </summary>
+        public Settings() {
+        }
+    }
+}
