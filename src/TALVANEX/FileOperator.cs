@@ -20,10 +20,11 @@ namespace TALVANEX
             String finalSetting = String.Empty;
             try
             {
-                // A missing key gives null, so Trim throws and the catch returns an empty string.
+                // A missing key gives null, so Value throws and the catch returns an empty string.
                 // Callers therefore cannot tell a missing key from an empty value. A null key is
-                // looked up as the empty key.
-                finalSetting = ConfigurationManager.AppSettings[configKey ?? ""].Trim();
+                // looked up as the empty key. The file is opened anew, so a value saved by
+                // WriteConfig is seen even where RefreshSection does not reload appSettings.
+                finalSetting = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[configKey ?? ""].Value.Trim();
             }
             catch
             {
