@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using Mapper;
@@ -143,14 +144,9 @@ namespace TALVANEX
             FileOperator.WriteCss(strNewFile, css);
             DBOperator.InsertCss(file, css);
             FileOperator.Synchronization(strNewFile);
-            List<string> synced = new List<string>();
-            foreach (string strFile in sync)
+            foreach (string strFile in sync.Distinct())
             {
-                if (!synced.Contains(strFile))
-                {
-                    synced.Add(strFile);
-                    FileOperator.Synchronization(strFile);
-                }
+                FileOperator.Synchronization(strFile);
             }
 
             string strSkinCsv = Path.GetDirectoryName(file) + "\\skin.csv";
@@ -272,7 +268,6 @@ namespace TALVANEX
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.Clear(Color.Transparent);
-                    g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
                     foreach (IMappedImageInfo mapped in sprite.MappedImages)
                     {
                         SliceInfo slice = (SliceInfo)mapped.ImageInfo;

@@ -17,7 +17,7 @@ namespace CssGaga.Tests
     /// Each test gets a fresh config, an empty log, a working folder holding autorun\ and
     /// update\, and a site folder with a destination folder beside it.
     /// </summary>
-    public abstract class TestEnv
+    public abstract class TestEnv : IDisposable
     {
         protected readonly string Root = Path.Combine(Path.GetTempPath(), "gaga" + Guid.NewGuid().ToString("N"));
         protected string Site { get { return Path.Combine(Root, "site"); } }
@@ -31,6 +31,12 @@ namespace CssGaga.Tests
             Environment.CurrentDirectory = Path.Combine(Root, "work");
             Config();
             TALVANEX.DBOperator.DeleteLogAll();
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = Path.GetTempPath();
+            Directory.Delete(Root, true);
         }
 
         /// <summary>
@@ -74,9 +80,12 @@ namespace CssGaga.Tests
             return new Bitmap(new MemoryStream(File.ReadAllBytes(file)));
         }
 
+        /// <summary>
+        /// A path in the temp folder of the site's css folder.
+        /// </summary>
         protected string Temp(string relative)
         {
-            return Path.Combine(Site, Path.GetDirectoryName(relative), "_gaga_temp", Path.GetFileName(relative));
+            return Path.Combine(Site, "css", "_gaga_temp", relative);
         }
 
         protected static string Css(string file)
