@@ -33,11 +33,11 @@ namespace TALVANEX
                 FileOperator.WriteHtml(strNewFile, FileOperator.ReadFile(file).Replace(".source.css", ".css"));
                 FileOperator.Synchronization(strNewFile);
             }
-            else if ((strExtension == ".png" || strExtension == ".jpg" || strExtension == ".gif") && IsInFolder(file, "slice"))
+            else if (IsImage(file) && IsInFolder(file, "slice"))
             {
                 SliceCode(file);
             }
-            else if (strExtension == ".png" || strExtension == ".jpg" || strExtension == ".gif")
+            else if (IsImage(file))
             {
                 BuildImage(file);
             }
