@@ -286,11 +286,11 @@ namespace TALVANEX
                 return regSlice.Replace(css, delegate(Match m)
                 {
                     string strTarget = CleanTarget(m.Groups[2].Value);
-                    if (!IsLocalTarget(strTarget) || !places.ContainsKey(Resolve(file, strTarget)))
+                    Point place;
+                    if (!IsLocalTarget(strTarget) || !places.TryGetValue(Resolve(file, strTarget), out place))
                     {
                         return m.Value;
                     }
-                    Point place = places[Resolve(file, strTarget)];
                     return m.Groups[1].Value + "url(" + strSpriteTarget + ")" + m.Groups[3].Value + ";background-position:" + Px(-place.X) + " " + Px(-place.Y);
                 });
             }
