@@ -133,9 +133,9 @@ namespace CssGaga
             txtMain.AppendText("请将 html、css、jpg、png、gif、ico、swf、js、htc 文件拖拽至此 ...");
             txtMain.AppendText("\r\n");
             // "autorun" is resolved against the current directory, and every .bat in it is
-            // launched at startup. GetFiles throws if the folder does not exist.
+            // launched at startup. A missing folder launches nothing.
             System.IO.DirectoryInfo theFolder = new System.IO.DirectoryInfo("autorun");
-            System.IO.FileInfo[] thefileInfo = theFolder.GetFiles();
+            System.IO.FileInfo[] thefileInfo = theFolder.Exists ? theFolder.GetFiles() : new System.IO.FileInfo[0];
             foreach (System.IO.FileInfo NextFile in thefileInfo)
             {
                 if (NextFile.Extension == ".bat")

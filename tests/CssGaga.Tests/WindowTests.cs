@@ -20,6 +20,11 @@ namespace CssGaga.Tests
                 Assert.True(dest1.Checked);
                 Assert.False(Find<CheckBox>(form, "chkDest2").Enabled);
             }
+            Directory.Delete("autorun");
+            using (Form1 form = new Form1())
+            {
+                Assert.True(Find<CheckBox>(form, "chkDest1").Checked);
+            }
         }
 
         [Fact]
