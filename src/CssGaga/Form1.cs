@@ -271,7 +271,7 @@ namespace CssGaga
                     //线程的支持取消操作属性设为true那么就可以调用backgroundworker.CancelAsync方法来取消线程
                     backgroundWorker1.WorkerSupportsCancellation = true;
                     // A request made while a run is in progress is dropped and not queued.
-                    if (!backgroundWorker1.IsBusy) backgroundWorker1.RunWorkerAsync();
+                    if (!backgroundWorker1.IsBusy) backgroundWorker1.RunWorkerAsync(files);
                 }
             }
         }
@@ -280,6 +280,9 @@ namespace CssGaga
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             DateTime dtStart = DateTime.Now;
+            // The run keeps the list it was started with, so a drop or F5 during the run does not
+            // change which temp folders it deletes.
+            string[] files = (string[])e.Argument;
             try
             {
                 // Reporting 1 at the start makes the progress bar appear before the first file
@@ -523,10 +526,10 @@ namespace CssGaga
                     strError.Append("\r\n" + LogError.content);
                 }
                 // TopMost is switched off so the error box is not covered by the form. It is
-                // switched back on only if the setting asks for it.
+                // switched back on unless the setting is "0", as at startup.
                 this.TopMost = false;
                 MessageBox.Show(strError.ToString().Trim(), "错误");
-                if (TALVANEX.FileOperator.ReadConfig("chkTopMost") == "1")
+                if (TALVANEX.FileOperator.ReadConfig("chkTopMost") != "0")
                 {
                     this.TopMost = true;
                 }
@@ -551,9 +554,9 @@ namespace CssGaga
             }
             else
             {
-                // Systems whose major version is above 5 and minor version above 0 get taskbar
-                // progress. All others show the percentage in the window title.
-                if ((System.Environment.OSVersion.Version.Major > 5) && (System.Environment.OSVersion.Version.Minor > 0))
+                // Systems from version 6.1 on get taskbar progress. All others show the percentage
+                // in the window title.
+                if (System.Environment.OSVersion.Version >= new Version(6, 1))
                 {
                     this.windows7ProgressBar.ShowInTaskbar = true;
                     this.windows7ProgressBar.Value = percent;
