@@ -81,7 +81,7 @@ namespace TALVANEX
             config.Save(ConfigurationSaveMode.Modified);
 
             //刷新并且重新加载扩展名为config文件
-            ConfigurationManager.RefreshSection("ConnectionStrings");
+            ConfigurationManager.RefreshSection("connectionStrings");
         }
         #endregion
 
