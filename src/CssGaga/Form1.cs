@@ -190,8 +190,6 @@ namespace CssGaga
             // starts.
             files = (string[])e.Data.GetData(DataFormats.FileDrop);
 
-            StringBuilder strLog = new StringBuilder();
-
             foreach (string file in files)
             {
                 // A dropped .log, such as a saved session, is expanded into the paths it lists.
@@ -199,10 +197,6 @@ namespace CssGaga
                 if (System.IO.Path.GetExtension(file) == ".log")
                 {
                     string strLogContent = TALVANEX.FileOperator.ReadFile(file).Trim();
-                    if (!String.IsNullOrEmpty(strLogContent))
-                    {
-                        strLog.Append(strLogContent + "\\r\\n");
-                    }
                     TALVANEX.FileOperator.LogAppendText("last", strLogContent);
                 }
                 else
@@ -296,8 +290,6 @@ namespace CssGaga
                 TALVANEX.DBOperator.DeleteCssAll();
                 TALVANEX.DBOperator.DeleteLogAll();
 
-                ArrayList alTempListDispose = new ArrayList();//需要删除的临时文件目录
-                ArrayList alTempListFile = new ArrayList();//使用过的css文件绝对路径
                 ArrayList alTempListResult = new ArrayList();//需要操作的css文件
 
                 //根据结果对文件设置队列
@@ -333,10 +325,10 @@ namespace CssGaga
                                 {
                                     if (!NextFile.Name.Contains(".import"))
                                     {
-                                        string strFileName = NextFile.Name;
-                                        // The match is on "(name.css)". Line 301 strips quotes and
-                                        // the spaces inside the brackets, so url("a.css"), url(
-                                        // 'a.css' ) and url(a.css) all become "(a.css)".
+                                        // The match is on "(name.css)". The replacements below
+                                        // strip quotes and the spaces inside the brackets, so
+                                        // url("a.css"), url( 'a.css' ) and url(a.css) all become
+                                        // "(a.css)".
                                         string strThisFileName = "(" + System.IO.Path.GetFileName(file) + ")";
                                         string strAnotherFileFullName = NextFile.FullName;
 
@@ -359,27 +351,25 @@ namespace CssGaga
                 double iCurrent = 0;
                 int percent;
 
+                string strGrayTips = String.Empty;
+                if (TALVANEX.FileOperator.ReadConfig("chkGray") == "1")
                 {
-                    string strGrayTips = String.Empty;
-                    if (TALVANEX.FileOperator.ReadConfig("chkGray") == "1")
-                    {
-                        strGrayTips = "去色前戏较长，请多等一会";
-                    }
-                    foreach (string file in alTempListResult)
-                    {
-                        // The grey hint is appended to every file line while grey conversion is
-                        // on.
-                        AppendText(System.IO.Path.GetFileName(file) + " " + strGrayTips + "...\r\n");
-                        TALVANEX.GagaOperator.FuckCss(file);
-
-
-                        iCurrent = iCurrent + 1;
-                        //处理进度条
-                        percent = (Convert.ToInt32(iCurrent / alTempListResult.Count * 100));
-                        backgroundWorker1.ReportProgress(percent);
-                    }
-                    AppendText("\r\nAll done!");
+                    strGrayTips = "去色前戏较长，请多等一会";
                 }
+                foreach (string file in alTempListResult)
+                {
+                    // The grey hint is appended to every file line while grey conversion is
+                    // on.
+                    AppendText(System.IO.Path.GetFileName(file) + " " + strGrayTips + "...\r\n");
+                    TALVANEX.GagaOperator.FuckCss(file);
+
+
+                    iCurrent = iCurrent + 1;
+                    //处理进度条
+                    percent = Convert.ToInt32(iCurrent / alTempListResult.Count * 100);
+                    backgroundWorker1.ReportProgress(percent);
+                }
+                AppendText("\r\nAll done!");
             }
             catch (Exception ex)
             {
@@ -387,8 +377,8 @@ namespace CssGaga
                 // row, and RunWorkerCompleted shows those rows in a message box.
                 TALVANEX.DBOperator.InsertLog("error", ex.Message.ToString());
             }
-            // The elapsed time is logged even after a failure, so the "end" row that line 362
-            // reads always exists.
+            // The elapsed time is logged even after a failure, so the "end" row that
+            // RunWorkerCompleted reads always exists.
             var dtEnd = DateTime.Now;
             var tsTimeCount = dtEnd.Subtract(dtStart);
             TALVANEX.DBOperator.InsertLog("end", tsTimeCount.TotalSeconds.ToString() + "s");
