@@ -397,29 +397,29 @@ namespace CssGaga
         {
             ShowLoading(false);
             windows7ProgressBar.ShowInTaskbar = false;
-            CssGaga.GagaDataSetTableAdapters.logTableAdapter myCssGagaLogDataSet = new CssGaga.GagaDataSetTableAdapters.logTableAdapter();
+            CssGaga.GagaDataSetTableAdapters.logTableAdapter logAdapter = new CssGaga.GagaDataSetTableAdapters.logTableAdapter();
 
             if (TALVANEX.FileOperator.ReadConfig("chkDebug") == "1")
             {
                 // The debug title shows the run time from the first "end" row. The cache was
                 // cleared at the start, so that row belongs to this run.
-                GagaDataSet.logDataTable dpLogtimecount = myCssGagaLogDataSet.GetLogByType("end");
-                GagaDataSet.logRow LogTimeCount = dpLogtimecount[0];
+                GagaDataSet.logDataTable dtLogTimeCount = logAdapter.GetLogByType("end");
+                GagaDataSet.logRow LogTimeCount = dtLogTimeCount[0];
                 this.Text = strFormTitle + " " + LogTimeCount.content;
             }
-            GagaDataSet.logDataTable dpLogsuccess = myCssGagaLogDataSet.GetLogByType("success");
+            GagaDataSet.logDataTable dtLogSuccess = logAdapter.GetLogByType("success");
 
-            if (dpLogsuccess.Count > 0)
+            if (dtLogSuccess.Count > 0)
             {
                 AppendText("\r\n");
-                foreach (GagaDataSet.logRow LogSuccess in dpLogsuccess)
+                foreach (GagaDataSet.logRow LogSuccess in dtLogSuccess)
                 {
                     AppendText("\r\n" + LogSuccess.content);
                 }
             }
 
             // Slice rows are printed in the order they were stored, one per line.
-            GagaDataSet.logDataTable dtLogSlice = myCssGagaLogDataSet.GetLogByType("slice");
+            GagaDataSet.logDataTable dtLogSlice = logAdapter.GetLogByType("slice");
             if (dtLogSlice.Count > 0)
             {
                 System.Text.StringBuilder strCodeSlice = new System.Text.StringBuilder();
@@ -434,21 +434,21 @@ namespace CssGaga
                 {
                     //切片后的CSS文件列表
                     System.Text.StringBuilder strCodeSprite = new System.Text.StringBuilder();
-                    GagaDataSet.logDataTable dtLogSliceFileList = myCssGagaLogDataSet.GetLogByType("_gaga_slice");
+                    GagaDataSet.logDataTable dtLogSliceFileList = logAdapter.GetLogByType("_gaga_slice");
                     foreach (GagaDataSet.logRow LogSliceFileList in dtLogSliceFileList)
                     {
                         strCodeSprite.Append("\r\n" + LogSliceFileList.content);
                     }
                     // The first "_gaga_autosprite" row gives the path prefix for both the test CSS
                     // and the test page. Without that row, neither file is written.
-                    GagaDataSet.logDataTable dtLogSpriteFile = myCssGagaLogDataSet.GetLogByType("_gaga_autosprite");
+                    GagaDataSet.logDataTable dtLogSpriteFile = logAdapter.GetLogByType("_gaga_autosprite");
                     if (dtLogSpriteFile.Count > 0)
                     {
                         TALVANEX.FileOperator.WriteCss(dtLogSpriteFile[0].content + "_gaga_autosprite.css", strCodeSprite.ToString());
                     }
 
                     //切片前的HTML文件列表
-                    GagaDataSet.logDataTable dtLogSliceFileHtml = myCssGagaLogDataSet.GetLogByType("_gaga_slice_file");
+                    GagaDataSet.logDataTable dtLogSliceFileHtml = logAdapter.GetLogByType("_gaga_slice_file");
                     string strSlice5HtmlList = String.Empty;
                     foreach (GagaDataSet.logRow LogSliceHtmlList in dtLogSliceFileHtml)
                     {
@@ -466,7 +466,7 @@ namespace CssGaga
                 }
             }
 
-            GagaDataSet.logDataTable dtLogFileList = myCssGagaLogDataSet.GetLogByType("filelist");
+            GagaDataSet.logDataTable dtLogFileList = logAdapter.GetLogByType("filelist");
             if (dtLogFileList.Count > 0)
             {
                 System.Text.StringBuilder strFileList = new System.Text.StringBuilder();
@@ -495,11 +495,11 @@ namespace CssGaga
                 strFileList.Append(TALVANEX.StringOperator.ReportTxtAll(strTempString));
                 AppendText(strFileList.ToString());
             }
-            GagaDataSet.logDataTable dtLogSuccess = myCssGagaLogDataSet.GetLogByType("warn");
-            if (dtLogSuccess.Count > 0)
+            GagaDataSet.logDataTable dtLogWarn = logAdapter.GetLogByType("warn");
+            if (dtLogWarn.Count > 0)
             {
                 System.Text.StringBuilder strWarn = new System.Text.StringBuilder();
-                foreach (GagaDataSet.logRow LogWarn in dtLogSuccess)
+                foreach (GagaDataSet.logRow LogWarn in dtLogWarn)
                 {
                     strWarn.Append("\r\n" + LogWarn.content);
                 }
@@ -507,7 +507,7 @@ namespace CssGaga
             }
             AppendText("\r\n");
 
-            GagaDataSet.logDataTable dtLogError = myCssGagaLogDataSet.GetLogByType("error");
+            GagaDataSet.logDataTable dtLogError = logAdapter.GetLogByType("error");
             if (dtLogError.Count > 0)
             {
                 StringBuilder strError = new StringBuilder();
