@@ -1,5 +1,3 @@
-using System;
-
 using CssGaga.GagaDataSetTableAdapters;
 
 namespace TALVANEX
@@ -13,13 +11,13 @@ namespace TALVANEX
         #region css
         public static void DeleteCssAll()
         {
-            cssTableAdapter ss = new cssTableAdapter();
-            ss.DeleteCssAll();
+            cssTableAdapter adapter = new cssTableAdapter();
+            adapter.DeleteCssAll();
         }
         public static void InsertCss(string file,string css)
         {
-            cssTableAdapter ss = new cssTableAdapter();
-            ss.Insert(file, css);
+            cssTableAdapter adapter = new cssTableAdapter();
+            adapter.Insert(file, css);
         }
         #endregion
 
@@ -27,32 +25,30 @@ namespace TALVANEX
         #region log
         public static void DeleteLogAll()
         {
-            logTableAdapter ss = new logTableAdapter();
-            ss.DeleteLogAll();
+            logTableAdapter adapter = new logTableAdapter();
+            adapter.DeleteLogAll();
         }
         public static void InsertLog(string type, string content)
         {
-            logTableAdapter ss = new logTableAdapter();
-            ss.Insert(type, content);
+            logTableAdapter adapter = new logTableAdapter();
+            adapter.Insert(type, content);
         }
         #endregion
         #region slice
         public static void DeleteSliceAll()
         {
-            sliceTableAdapter ss = new sliceTableAdapter();
-            ss.DeleteSliceAll();
+            sliceTableAdapter adapter = new sliceTableAdapter();
+            adapter.DeleteSliceAll();
         }
         public static void DeleteSliceByFile(string file)
         {
-            sliceTableAdapter ss = new sliceTableAdapter();
-            ss.DeleteByFile(file);
+            sliceTableAdapter adapter = new sliceTableAdapter();
+            adapter.DeleteByFile(file);
         }
         public static void InsertSlice(string file, int width, int height)
         {
-            sliceTableAdapter ss = new sliceTableAdapter();
-            // The slice table adapter takes 64-bit width and height, so the int sizes are widened
-            // here without losing any value.
-            ss.Insert(file, Convert.ToInt64(width), Convert.ToInt64(height));
+            sliceTableAdapter adapter = new sliceTableAdapter();
+            adapter.Insert(file, width, height);
         }
         #endregion
     }
