@@ -375,7 +375,7 @@ namespace CssGaga
             {
                 // Any exception stops the loop at the failing file. It is stored as an "error"
                 // row, and RunWorkerCompleted shows those rows in a message box.
-                TALVANEX.DBOperator.InsertLog("error", ex.Message.ToString());
+                TALVANEX.DBOperator.InsertLog("error", ex.Message);
             }
             // The elapsed time is logged even after a failure, so the "end" row that
             // RunWorkerCompleted reads always exists.

@@ -189,7 +189,7 @@ namespace TALVANEX
                 }
                 catch (Exception err)
                 {
-                    DBOperator.InsertLog("warn", err.Message.ToString() + str);
+                    DBOperator.InsertLog("warn", err.Message + str);
                 }
             }
         }
@@ -245,7 +245,7 @@ namespace TALVANEX
             }
             catch (Exception ex)
             {
-                DBOperator.InsertLog("warn", ex.Message.ToString() + strDest);
+                DBOperator.InsertLog("warn", ex.Message + strDest);
             }
         }
         /// <summary>
@@ -270,7 +270,7 @@ namespace TALVANEX
             }
             catch (Exception ex)
             {
-                DBOperator.InsertLog("warn", "删除临时目录失败：" + ex.Message.ToString());
+                DBOperator.InsertLog("warn", "删除临时目录失败：" + ex.Message);
             }
         }
         #endregion

@@ -34,7 +34,7 @@ namespace TALVANEX
             {
                 while (strPath.StartsWith(@"..\"))
                 {
-                    backCount = backCount = backCount + 1;
+                    backCount = backCount + 1;
                     strPath = strPath.Remove(0, 3);
                 }
                 for (int i = 0; i < backCount; i++)
