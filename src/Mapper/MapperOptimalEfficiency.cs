@@ -38,7 +38,7 @@ namespace Mapper
             int totalImagesArea = imageList.Select(i => i.Width * i.Height).Sum();
 
             //All images must fit into the canvas horizontaly as they can't be chopped up.
-            int minCanvasArea = imageList.Select(a => a.Width).Max();
+            int minCanvasWidth = imageList.Select(a => a.Width).Max();
 
             // No canvas can be shorter than the tallest image, so the search starts at that
             // height.
@@ -50,7 +50,7 @@ namespace Mapper
             //Inside of that loop use first fit decreasing for this canvas size.
             //Outer loop ends early when a near optimal result is found
             //or when too many candidate sprites have been generated.
-            for (int i = this.Canvas.UnlimitedSize; i >= minCanvasArea; ) //canvas area loop
+            for (int i = this.Canvas.UnlimitedSize; i >= minCanvasWidth; ) //canvas width loop
             {
                 CanvasStats stats = new CanvasStats();
                 int localBestHeightDeficit;
@@ -84,7 +84,7 @@ namespace Mapper
 
                         // Share of the sprite covered by images; for example, 9000 image pixels in
                         // a 10000 pixel sprite gives 0.9.
-                        var currentEfficiency = (float)totalImagesArea / (float)candidateLocationSpriteArrangement.Area;
+                        var currentEfficiency = (float)totalImagesArea / candidateLocationSpriteArrangement.Area;
                         if (currentEfficiency >= CutoffEfficiency)
                         {
                             //We are done, perfect(enough) allocation.
@@ -121,7 +121,7 @@ namespace Mapper
                 // area, the width shrinks; if it is below the total image area, the height grows.
                 // For example, with best 10000, total 8000 and height 90, width 120 (10800) steps
                 // down to 111 (9990).
-                while(i>=minCanvasArea && !CandidateCanvasFeasable(canvasMaxWidth: i,
+                while(i>=minCanvasWidth && !CandidateCanvasFeasable(canvasMaxWidth: i,
                     canvasMaxHeight: minHeight,
                     bestSpriteArea: bestSpriteArea,
                     totalAreaAllImages: totalImagesArea,
